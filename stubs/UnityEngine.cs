@@ -37,8 +37,7 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value = null)
         {
             foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList())
-                b.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
-                    ?.Invoke(b, value == null ? null : new[] { value });
+                b.Call(methodName, value);
         }
     }
 
@@ -72,6 +71,10 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
+        internal void Call(string methodName, object value = null) =>
+            GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+                ?.Invoke(this, value == null ? null : new[] { value });
+
         public void Invoke(string methodName, float time) => Time.pending.Add((Time.now + time, this, methodName));
     }
 
@@ -88,7 +91,7 @@ namespace UnityEngine
             {
                 pending.Remove(n);
                 now = n.at;
-                n.b.gameObject.SendMessage(n.m);
+                n.b.Call(n.m);
             }
             now = end;
         }
