@@ -85,7 +85,7 @@ public class BusStopScript : MonoBehaviour
     {
         // The integer Random.Range excludes its maximum, so with animationNumber 3 the suffix is 1
         // to 3.
-        animationName = animationTag + Mathf.Floor(Random.Range(0, animationNumber) + 1);
+        animationName = animationTag + (Random.Range(0, animationNumber) + 1);
         transform.Find(animationName).gameObject.SetActive(true);
     }
 }

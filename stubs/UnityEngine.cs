@@ -128,7 +128,6 @@ namespace UnityEngine
     public class Collider : Component { }
 
     public static class Debug { public static void Log(object message) => System.Console.WriteLine(message); }
-    public static class Mathf { public static float Floor(float f) => (float)System.Math.Floor(f); }
     public static class Random { public static int Range(int min, int max) => System.Random.Shared.Next(min, max); }
 
     public static class PlayerPrefs
