@@ -6,7 +6,6 @@ using UnityEngine;
 /// </summary>
 public class PlayerPrefsArray{
         
-        //1
         public static void SetFloat(string name, float[] array)
         {
             // All three setters share the "_count" key, so saving a different type under the same
@@ -27,7 +26,6 @@ public class PlayerPrefsArray{
             return result;
         }
         
-        //2
         public static void SetInt(string name, int[] array)
         {
             PlayerPrefs.SetInt(name + "_count", array.Length);
@@ -45,7 +43,6 @@ public class PlayerPrefsArray{
             return result;
         }
         
-        //3
         public static void SetString(string name, string[] array)
         {
             PlayerPrefs.SetInt(name + "_count", array.Length);
