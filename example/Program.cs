@@ -56,7 +56,9 @@ public static class Program
             BusStopScript stop = route.stops[i] = Make<BusStopScript>("Stop" + (i + 1));
             stop.animationTag = "Passenger";
             stop.animationNumber = 3;
-            Make<Transform>("AnimationCamera", stop.transform).gameObject.SetActive(false);
+            GameObject camera = new GameObject("AnimationCamera");
+            camera.transform.SetParent(stop.transform);
+            camera.SetActive(false);
             Make<BusStopAreaScript>("Area", stop.transform);
             for (int n = 1; n <= 3; n++)
                 Make<Animator>("Passenger" + n, stop.transform).gameObject.SetActive(false);
